@@ -60,9 +60,9 @@ namespace Torrenix.VhdExpand
 						return;
 					}
 					QueryPerformanceCounter(out begin);
-					// Only the final block can be shorter; that remainder is read and written
-					// alone, e.g. a capacity of 2500 copies 1024, 1024, then 452 sectors.
-					if ((source.Capacity - lba) > _BlockSize)
+					// Only the final block can be shorter; what is left of TotalSectors is read and
+					// written alone, e.g. a total of 2500 copies 1024, 1024, then 452 sectors.
+					if ((_TotalSectors - lba) > _BlockSize)
 					{
 						err = VhdFile.ReadVhd(source, lba, _BlockSize, sectors);
 						if (err != 0) throw new ApplicationException("Read Error");
@@ -72,10 +72,10 @@ namespace Torrenix.VhdExpand
 					}
 					else
 					{
-						err = VhdFile.ReadVhd(source, lba, source.Capacity - lba, sectors);
+						err = VhdFile.ReadVhd(source, lba, _TotalSectors - lba, sectors);
 						if (err != 0) throw new ApplicationException("Read Error");
 
-						err = VhdFile.WriteVhd(destination, lba, source.Capacity - lba, sectors);
+						err = VhdFile.WriteVhd(destination, lba, _TotalSectors - lba, sectors);
 						if (err != 0) throw new ApplicationException("Write Error");
 					}
 					QueryPerformanceCounter(out end);
@@ -83,9 +83,7 @@ namespace Torrenix.VhdExpand
 					// Timed per block and divided by the full block size, so a final partial block
 					// makes the figure look faster.
 					_SecondsPerSector = (Double)((Double)(end - begin) / (Double)ticksPerSecond / (Double)_BlockSize);
-					// Holds the start of the block just copied, not the count after it, so it
-					// stays one block behind TotalSectors.
-					_CopiedSectors = lba;
+					_CopiedSectors = Math.Min(lba + _BlockSize, _TotalSectors);
 				}
 			}
 			finally
