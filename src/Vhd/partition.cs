@@ -109,10 +109,19 @@ namespace Torrenix.Vhd
 
             // Each 16-byte entry is marshalled from its own offset, so the four primary slots are
             // 446, 462, 478 and 494 and the last one ends at 510, just before the signature bytes.
-            entries[0] = (PartitionEntryStruct)Marshal.PtrToStructure(Marshal.UnsafeAddrOfPinnedArrayElement(sector, 446), typeof(PartitionEntryStruct));
-            entries[1] = (PartitionEntryStruct)Marshal.PtrToStructure(Marshal.UnsafeAddrOfPinnedArrayElement(sector, 462), typeof(PartitionEntryStruct));
-            entries[2] = (PartitionEntryStruct)Marshal.PtrToStructure(Marshal.UnsafeAddrOfPinnedArrayElement(sector, 478), typeof(PartitionEntryStruct));
-            entries[3] = (PartitionEntryStruct)Marshal.PtrToStructure(Marshal.UnsafeAddrOfPinnedArrayElement(sector, 494), typeof(PartitionEntryStruct));
+            // The buffer is pinned while its addresses are in use, so a collection cannot move it.
+            GCHandle pin = GCHandle.Alloc(sector, GCHandleType.Pinned);
+            try
+            {
+                entries[0] = (PartitionEntryStruct)Marshal.PtrToStructure(Marshal.UnsafeAddrOfPinnedArrayElement(sector, 446), typeof(PartitionEntryStruct));
+                entries[1] = (PartitionEntryStruct)Marshal.PtrToStructure(Marshal.UnsafeAddrOfPinnedArrayElement(sector, 462), typeof(PartitionEntryStruct));
+                entries[2] = (PartitionEntryStruct)Marshal.PtrToStructure(Marshal.UnsafeAddrOfPinnedArrayElement(sector, 478), typeof(PartitionEntryStruct));
+                entries[3] = (PartitionEntryStruct)Marshal.PtrToStructure(Marshal.UnsafeAddrOfPinnedArrayElement(sector, 494), typeof(PartitionEntryStruct));
+            }
+            finally
+            {
+                pin.Free();
+            }
 
             return entries;
         }

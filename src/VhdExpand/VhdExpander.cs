@@ -35,6 +35,7 @@ namespace Torrenix.VhdExpand
 
 				destination = new DiskInfo();
 				UInt32 err = VhdFile.CreateVhd((Int32)type, sizeInSectors, destinationFile, null, destination);
+				if (err != 0) throw new ApplicationException("Create Error");
 
 				// Copies the smaller of the two capacities, so a smaller destination truncates the
 				// source and a larger one leaves its tail unwritten.

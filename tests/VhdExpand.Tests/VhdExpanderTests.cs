@@ -56,6 +56,9 @@ namespace Torrenix.VhdExpand.Tests
             expander.Expand(_Source, _Destination, DiskType.Dynamic, 3000);
             Assert.Equal(3000u, expander.CopiedSectors);
             Assert.Equal(new ArraySegment<Byte>(source, 0, 3000 * 512), ReadDestination(3000, 3000));
+
+            // A destination that cannot be created ends in an error, not in a copy of nothing.
+            Assert.Throws<ApplicationException>(() => new VhdExpander().Expand(_Source, _Destination, DiskType.Difference, 3000));
         }
 
         [Fact]
