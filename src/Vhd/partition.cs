@@ -8,7 +8,7 @@ namespace Torrenix.Vhd
     /// Pack = 1 keeps the layout at exactly 16 bytes with no padding, matching one on-disk
     /// partition entry so it can be marshalled straight from the sector buffer.
     /// </summary>
-    [StructLayoutAttribute(LayoutKind.Sequential, Pack = 1)]
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct PartitionEntryStruct
     {
         public byte boot, start_head, start_sec, start_cyl;
@@ -35,7 +35,7 @@ namespace Torrenix.Vhd
         {
             // Any byte value is allowed; codes without a named member still cast and simply
             // compare unequal to every constant.
-            get { return unchecked((PartitionEntryType)type); }
+            get { return (PartitionEntryType)type; }
         }
     }
 
@@ -73,7 +73,7 @@ namespace Torrenix.Vhd
 
             // Summed in 64 bits, then cast back to Int32; a sum above Int32.MaxValue wraps to a
             // negative Offset.
-            Offset = (Int32)((Int64)entry.lba_start + logicalOffset);
+            Offset = (Int32)(entry.lba_start + logicalOffset);
             Length = entry.lba_length;
 
             StartCylinder = entry.start_cyl;
