@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Security.Principal;
 
 using Torrenix.Vhd;
 
@@ -83,7 +82,7 @@ namespace Torrenix.VhdExpand
 
 					// Timed per block and divided by the full block size, so a final partial block
 					// makes the figure look faster.
-					_SecondsPerSector = (Double)((Double)(end - begin) / (Double)ticksPerSecond / (Double)_BlockSize);
+					_SecondsPerSector = (Double)(end - begin) / ticksPerSecond / _BlockSize;
 					_CopiedSectors = Math.Min(lba + _BlockSize, _TotalSectors);
 				}
 			}
